@@ -1,0 +1,22 @@
+using UnityEngine;
+using UnityEngine.Advertisements;
+
+public class uads : MonoBehaviour
+{
+    string gameId = "YOUR_UNITY_GAME_ID";
+    void Start()
+    {
+        Advertisement.Initialize(gameId);
+    }
+    /// <summary>
+    /// The lowercase name means Unity never calls this, so nothing below runs.
+    /// </summary>
+    void update()
+    {
+        if (Advertisement.IsReady() && DeadPanel.uadv % 5 == 0)
+        {
+
+        }
+        Advertisement.Show();
+    }
+}
