@@ -21,11 +21,7 @@ public class gameManager : MonoBehaviour
             pointsText.text = "" + points;
         }
     }
-    /// <summary>
-    /// The lowercase "t" and the Collision2D parameter mean Unity never calls this as a trigger
-    /// callback, so isStarted stays true.
-    /// </summary>
-    void OntriggerEnter2D(Collision2D collision)
+    void OnTriggerEnter2D(Collider2D collision)
     {
         if (collision.gameObject.tag == "Count+")
         {

@@ -8,15 +8,11 @@ public class uads : MonoBehaviour
     {
         Advertisement.Initialize(gameId);
     }
-    /// <summary>
-    /// The lowercase name means Unity never calls this, so nothing below runs.
-    /// </summary>
-    void update()
+    void Update()
     {
         if (Advertisement.IsReady() && DeadPanel.uadv % 5 == 0)
         {
-
+            Advertisement.Show();
         }
-        Advertisement.Show();
     }
 }

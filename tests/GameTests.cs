@@ -141,12 +141,14 @@ public class GameTests
     }
 
     [Fact]
-    public void PointsRiseOneAPhysicsStep()
+    public void PointsRiseOneAPhysicsStepUntilTheFinish()
     {
         var before = Example.points.points;
-        Do("run 1");
-        Assert.Equal(before + 50, Example.points.points);
-        Assert.Equal("" + Example.points.points, Example.points.pointsText.text);
+        Do("run 1", "boost");
+        Assert.Equal(before + 51, Example.points.points);
+        Do("finish", "run 1");
+        Assert.Equal(before + 51, Example.points.points);
+        Assert.Equal("" + (before + 51), Example.points.pointsText.text);
     }
 
     [Fact]
@@ -179,5 +181,19 @@ public class GameTests
         Assert.Equal(0, Advertisement.shown);
         Do("zone");
         Assert.Equal(1, Advertisement.shown);
+    }
+
+    [Fact]
+    public void TheLosePanelShowsAnAdEachFrameWhenTheLoseRestartsAreAMultipleOfFive()
+    {
+        DeadPanel.uadv = 5;
+        PlayerPrefs.SetInt("savescore", 5);
+        Do("start", "run 0.5");
+        Assert.Equal(0, Advertisement.shown);
+        Do("finish", "run 0.1");
+        Assert.Equal(5, Advertisement.shown);
+        Do("restart", "start", "finish", "run 0.1");
+        Assert.Equal(6, DeadPanel.uadv);
+        Assert.Equal(5, Advertisement.shown);
     }
 }
