@@ -13,7 +13,7 @@ public static class Example
     public static Slider slider;
     public static Text volume;
     public static MENU menu;
-    public static GameObject player, cam, ground, boost, obstacle, finish, zone, piece;
+    public static GameObject player, cam, ground, boost, obstacle, finish, zone;
     public static GameObject startPanel, pausePanel, losePanel, winPanel;
     public static Speed speed;
     public static JumpController jump;
@@ -86,7 +86,7 @@ public static class Example
         var spawn = zone.AddComponent<spawnzone>();
         spawn.Points = new GameObject("spawn point").transform;
         spawn.Points.position = new Vector3(40, 2);
-        spawn.Prefabs = piece = Thing("piece", "Untagged");
+        spawn.Prefabs = Thing("piece", "Untagged");
         Engine.Collision("OnCollisionEnter2D", player, ground);
     }
 
