@@ -7,6 +7,7 @@ public class JumpController : MonoBehaviour
     public float doblverticalImpulse;     
     private Rigidbody2D rb;            
     private bool isGrounded;           
+    private int groundContacts;
 
 
     void Start()
@@ -42,6 +43,7 @@ public class JumpController : MonoBehaviour
     {
         if (collision.gameObject.tag == "Ground")
         {
+            groundContacts++;
             isGrounded = true;
         }
     }
@@ -49,9 +51,7 @@ public class JumpController : MonoBehaviour
     {
         if (collision.gameObject.tag == "Ground")
         {
-            // Leaving any one Ground collider clears the flag, even while another Ground collider
-            // still touches.
-            isGrounded = false; 
+            isGrounded = --groundContacts > 0;
         }
     }
 }

@@ -29,15 +29,14 @@ public class unityADS : MonoBehaviour
 
         yield return new WaitForSeconds(time_of_replay);
 
-        // It waits for the "video" placement specifically but shows the default one. Only two ads
-        // are shown, with no loop.
+        // It waits for the "video" placement and shows it. Only two ads are shown, with no loop.
         while (!Advertisement.IsReady("video"))
         {
             yield return null;
         }
-        if (Advertisement.IsReady())
+        if (Advertisement.IsReady("video"))
         {
-            Advertisement.Show();
+            Advertisement.Show("video");
         }
     }
 

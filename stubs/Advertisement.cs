@@ -11,5 +11,6 @@ namespace UnityEngine.Advertisements
         public static bool IsReady() => ready;
         public static bool IsReady(string placementId) => ready;
         public static void Show() => shown++;
+        public static void Show(string placementId) => shown++;
     }
 }

@@ -72,12 +72,16 @@ public class GameTests
     [Fact]
     public void JumpsAddTheirOwnImpulseOnlyOnTheGround()
     {
-        Do("jump");
+        Do("jump", "leave");
         Assert.Equal(10, Velocity.y);
         Do("land", "jump2");
         Assert.Equal(15, Velocity.y);
         Do("leave", "jump", "jump2");
         Assert.Equal(15, Velocity.y);
+        Do("land");
+        Engine.Collision("OnCollisionEnter2D", Example.player, new GameObject("ground") { tag = "Ground" });
+        Do("leave", "jump");
+        Assert.Equal(10, Velocity.y);
     }
 
     [Fact]
