@@ -13,7 +13,7 @@ public class JumpController : MonoBehaviour
     void Start()
     {
         
-        rb = GetComponent<UnityEngine.Rigidbody2D>();
+        rb = GetComponent<Rigidbody2D>();
     }
 
     public void OnClickJump()
@@ -22,7 +22,7 @@ public class JumpController : MonoBehaviour
         if (isGrounded) { 
             // Impulse mode changes velocity at once by impulse divided by mass; the Vector3
             // becomes a Vector2, dropping z.
-            rb.AddForce(new UnityEngine.Vector3(0f, verticalImpulse), ForceMode2D.Impulse);         
+            rb.AddForce(new Vector3(0f, verticalImpulse), ForceMode2D.Impulse);         
         }
     }
     public void OnClickDobleJump()
@@ -30,7 +30,7 @@ public class JumpController : MonoBehaviour
         
         if (isGrounded)
         {   
-            rb.AddForce(new UnityEngine.Vector3(0f, doblverticalImpulse), ForceMode2D.Impulse);
+            rb.AddForce(new Vector3(0f, doblverticalImpulse), ForceMode2D.Impulse);
         }
     }
     
